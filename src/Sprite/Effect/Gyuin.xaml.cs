@@ -1,0 +1,40 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Loopy.Model;
+
+namespace Loopy.Sprite.Effect
+{
+    public partial class Gyuin : UserControl
+    {
+        /// <summary>
+        /// 50 pixels back on both axes centres a 100 pixel control on the model.
+        /// </summary>
+        private const int drawPosY = -50;      //50out :: タテヨコセンタリング
+        private const int drawPosX = -50;
+
+        private Loopy.Model.Effect _model;
+
+        public Gyuin(Loopy.Model.Effect model)
+        {
+            InitializeComponent();
+
+            // セットするモデルに対してイベントリスナを登録
+            _model = model;
+            _model.Moved += new EventHandler(_model_moved);
+            _model.uielement = this;
+
+            this.SetValue(Canvas.LeftProperty, model.position.X + drawPosX);
+            this.SetValue(Canvas.TopProperty, model.position.Y + drawPosY);
+        }
+
+        private void _model_moved(object sender, EventArgs args)
+        {
+            // 60 minus substatus, used as opacity, stays above 1 until the final frame, so the
+            // effect appears opaque almost its whole life.
+            this.Opacity = (double)(60 - ((Loopy.Model.Effect)sender).substatus);
+        }
+    }
+}
