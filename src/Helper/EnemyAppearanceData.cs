@@ -33,12 +33,12 @@ namespace Loopy.Helper
         {
             new EnemyAppearanceData(EnemyType.Worker, MotionData.Side.LEFT, 1, 1, 150, 10),
             new EnemyAppearanceData(EnemyType.Soldier, MotionData.Side.RIGHT, 1.5, 0, 0, 30),
-            new EnemyAppearanceData(EnemyType.Airplane, MotionData.Side.LEFT, 3, 2, 200, 20),
-            new EnemyAppearanceData(EnemyType.General, MotionData.Side.RIGHT, 0.5, 3, 0, 50),
+            new EnemyAppearanceData(EnemyType.General, MotionData.Side.LEFT, 0.5, 3, 0, 50),
+            new EnemyAppearanceData(EnemyType.Airplane, MotionData.Side.RIGHT, 3, 2, 200, 20),
             new EnemyAppearanceData(EnemyType.Worker, MotionData.Side.RIGHT, 1, 3, 250, 10),
-            new EnemyAppearanceData(EnemyType.Airplane, MotionData.Side.RIGHT, 4, 1, 100, 20),
+            new EnemyAppearanceData(EnemyType.Airplane, MotionData.Side.LEFT, 4, 1, 100, 20),
             new EnemyAppearanceData(EnemyType.Soldier, MotionData.Side.LEFT, 1.5, 0, 0, 30),
-            new EnemyAppearanceData(EnemyType.General, MotionData.Side.LEFT, 0.5, 2, 0, 50),
+            new EnemyAppearanceData(EnemyType.General, MotionData.Side.RIGHT, 0.5, 2, 0, 50),
         };
     }
 }
