@@ -47,9 +47,8 @@ namespace Loopy.Sprite
                 if (this.hanteiopacity < 0) { this.hanteiopacity = 0; }
             }
 
-            // The 0 to 100 value is written straight into Opacity, which is capped at 1, so it
-            // appears fully opaque from 5 upward.
-            Hantei.SetValue(UIElement.OpacityProperty, (double)this.hanteiopacity);
+            // The 0 to 100 ramp is written into Opacity as 0 to 1.
+            Hantei.SetValue(UIElement.OpacityProperty, (double)this.hanteiopacity / 100d);
             this.SetValue(Canvas.LeftProperty, ((Loopy.Model.Object)sender).position.X + drawPosX);
             this.SetValue(Canvas.TopProperty, ((Loopy.Model.Object)sender).position.Y + drawPosY);
         }

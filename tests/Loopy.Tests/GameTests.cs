@@ -47,6 +47,7 @@ namespace Loopy.Tests
             Press(Key.Left, 10);
             Plugin.Key(Key.Shift, false);
             Assert.Equal(260, game.player.position.X);
+            Assert.Contains("Ellipse Hantei opacity 0.5", Plugin.Dump());
 
             Press(Key.Up, 30);
             Assert.Equal(0, game.player.position.Y);
@@ -107,9 +108,11 @@ namespace Loopy.Tests
             Game game = StartTests.StartGame();
             game.level = 150;
             Frames(301);
-            Assert.Contains("Gyuin (270,299.5)", Plugin.Dump());
+            Assert.Contains("Gyuin (270,299.5) opacity 0.98", Plugin.Dump());
+            Frames(30);
+            Assert.Contains("Gyuin (270,299.5) opacity 0.48", Plugin.Dump());
 
-            Frames(71);
+            Frames(41);
             Assert.Contains(ObjData.Instance._enemybulletArray, b => System.Math.Abs(b.position.X - 320) < 5 && b.position.Y < 349.5);
         }
 

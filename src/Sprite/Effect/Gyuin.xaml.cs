@@ -32,9 +32,8 @@ namespace Loopy.Sprite.Effect
 
         private void _model_moved(object sender, EventArgs args)
         {
-            // 60 minus substatus, used as opacity, stays above 1 until the final frame, so the
-            // effect appears opaque almost its whole life.
-            this.Opacity = (double)(60 - ((Loopy.Model.Effect)sender).substatus);
+            // Fades from 1 to 0 over the effect's 60 frames.
+            this.Opacity = (double)(60 - ((Loopy.Model.Effect)sender).substatus) / 60d;
         }
     }
 }
