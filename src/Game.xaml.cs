@@ -198,7 +198,7 @@ namespace Loopy
             ObjData data = ObjData.Instance;
             foreach ( Model.Bullet bullet in data._bulletArray ) {
                 Enemy enemy = data._enemyArray.Find( target => Model.Helper.IsHitRect( bullet, target ) );
-                if ( enemy != null && !bullet.isHit ) {
+                if ( enemy != null ) {
                     bullet.isHit = true;
                     data._bulletArray2remove.Add( bullet );
                     this.GameObjectCanvas.Children.Add( new Sprite.Effect.HitPlayerShot( this.AddEffect( Effect.Type.HitPlayerShot, bullet.position ) ) );
