@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -60,13 +59,7 @@ namespace Loopy
             this.graze = new Collision();
             this.graze.radius = 20;
 
-            // With no file in the store yet there is no high score.
-            try {
-                HighScore.ReadHighScore();
-            } catch ( IsolatedStorageException ) {
-                HighScore._highestScore = null;
-            }
-            this.HighScoreText.Text = HighScore._highestScore ?? "0";
+            this.HighScoreText.Text = HighScore.ReadHighScore();
 
             this.gameStart = new Sprite.GameStart();
             this.LayoutRoot.Children.Add( this.gameStart );
@@ -263,7 +256,7 @@ namespace Loopy
             CompositionTarget.Rendering -= this.Game_Rendering;
             this.isOver = true;
             this.LayoutRoot.Children.Add( banner );
-            ulong highest = HighScore._highestScore == null ? 0 : ulong.Parse( HighScore._highestScore, NumberStyles.AllowThousands, CultureInfo.InvariantCulture );
+            ulong highest = ulong.Parse( HighScore._highestScore, NumberStyles.AllowThousands, CultureInfo.InvariantCulture );
             if ( this.score > highest ) {
                 HighScore._highestScore = Format( this.score );
                 HighScore.WriteOutHighScore();

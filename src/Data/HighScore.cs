@@ -29,7 +29,7 @@ namespace Loopy.Data
         public static string ReadHighScore()
         {
             using (IsolatedStorageFile myStore = IsolatedStorageFile.GetUserStoreForApplication())
-            using (IsolatedStorageFileStream myStream = new IsolatedStorageFileStream(_fileName, FileMode.Open, myStore))
+            using (IsolatedStorageFileStream myStream = new IsolatedStorageFileStream(_fileName, FileMode.OpenOrCreate, myStore))
             using (StreamReader infile = new StreamReader(myStream))
             {
                 string input = infile.ReadLine();
@@ -39,7 +39,7 @@ namespace Loopy.Data
                 }
                 else
                 {
-                    // An empty file falls back to a default display value.
+                    // A missing or empty file falls back to a default display value.
                     _highestScore = "100,000,000";
                 }
 

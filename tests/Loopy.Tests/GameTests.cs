@@ -164,7 +164,11 @@ namespace Loopy.Tests
                 if (store.FileExists(HighScore._fileName)) store.DeleteFile(HighScore._fileName);
             }
             Game game = StartTests.StartGame();
-            Assert.Equal("0", game.HighScoreText.Text);
+            Assert.Equal("100,000,000", game.HighScoreText.Text);
+            HighScore._highestScore = "500";
+            HighScore.WriteOutHighScore();
+            game = StartTests.StartGame();
+            Assert.Equal("500", game.HighScoreText.Text);
             Plugin.Key(Key.Left, true);
             Plugin.Key(Key.Z, true);
             Frames(600);
