@@ -23,7 +23,7 @@ namespace Loopy.Model
         /// <summary>
         /// Lifetimes in frames: Skeleton and Gyuin 60, Grazing 15, HitPlayerShot 30 in Update.
         /// </summary>
-        public const int SkecltonDel = 60;
+        public const int SkeletonDel = 60;
         public const int GyuinDel = 60;
         public const int GrazingDel = 15;
 
@@ -57,7 +57,7 @@ namespace Loopy.Model
                 case Type.Skeleton:
                     // Once the limit is reached the effect is added to the removal list on every
                     // later frame until it is removed.
-                    if (substatus >= SkecltonDel)
+                    if (substatus >= SkeletonDel)
                     {
                         ObjData.Instance._effectArray2remove.Add(this);
                     }

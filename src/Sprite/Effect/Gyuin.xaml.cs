@@ -33,7 +33,7 @@ namespace Loopy.Sprite.Effect
         private void _model_moved(object sender, EventArgs args)
         {
             // Fades from 1 to 0 over the effect's 60 frames.
-            this.Opacity = (double)(60 - ((Loopy.Model.Effect)sender).substatus) / 60d;
+            this.Opacity = (double)(Loopy.Model.Effect.GyuinDel - ((Loopy.Model.Effect)sender).substatus) / Loopy.Model.Effect.GyuinDel;
         }
     }
 }

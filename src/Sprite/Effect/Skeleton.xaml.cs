@@ -32,8 +32,7 @@ namespace Loopy.Sprite.Effect
         /// </summary>
         private void _model_moved( object sender, EventArgs args )
         {
-            double p = ( (double)( 60 - _model.substatus ) / 60d );
-            this.SetValue( UserControl.OpacityProperty, p );
+            this.SetValue( UserControl.OpacityProperty, (double)( Loopy.Model.Effect.SkeletonDel - _model.substatus ) / Loopy.Model.Effect.SkeletonDel );
         }
     }
 }
