@@ -48,7 +48,7 @@ namespace Loopy.Sprite
             }
 
             // The 0 to 100 ramp is written into Opacity as 0 to 1.
-            Hantei.SetValue(UIElement.OpacityProperty, (double)this.hanteiopacity / 100d);
+            Hantei.SetValue(UIElement.OpacityProperty, this.hanteiopacity / 100d);
             this.SetValue(Canvas.LeftProperty, ((Loopy.Model.Object)sender).position.X + drawPosX);
             this.SetValue(Canvas.TopProperty, ((Loopy.Model.Object)sender).position.Y + drawPosY);
         }

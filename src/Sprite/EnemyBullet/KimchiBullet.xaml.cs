@@ -7,11 +7,10 @@ namespace Loopy.Sprite.EnemyBullet
     public partial class KimchiBullet : UserControl
     {
         /// <summary>
-        /// Non-integer offsets centre an odd-sized image; these are plain double constants despite
-        /// the f suffix.
+        /// Non-integer offsets centre an odd-sized image.
         /// </summary>
-        private const double drawPosY = -30f;
-        private const double drawPosX = -23.5f;
+        private const double drawPosY = -30;
+        private const double drawPosX = -23.5;
 
         private Loopy.Model.EnemyBullet _model;
 

@@ -10,8 +10,8 @@ namespace Loopy.Sprite.EnemyBullet
         /// <summary>
         /// Small offset for a bullet about 4 pixels across.
         /// </summary>
-        private const double drawPosY = -2f;
-        private const double drawPosX = -2f;
+        private const double drawPosY = -2;
+        private const double drawPosX = -2;
 
         private Loopy.Model.EnemyBullet _model;
 
