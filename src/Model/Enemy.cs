@@ -54,8 +54,8 @@ namespace Loopy.Model
 
 		public override void Update()
 		{
-            // Side 0 moves right; any other side moves left at the same speed.
-            this.vector.x = (int)data.side == 0 ? data.speed : -data.speed;
+            // LEFT moves right; RIGHT moves left at the same speed.
+            this.vector.x = data.side == MotionData.Side.LEFT ? data.speed : -data.speed;
             this.position.X += vector.x;
             this.position.Y += vector.y;
 

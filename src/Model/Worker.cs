@@ -21,7 +21,7 @@ namespace Loopy.Model
 
         public override void Update()
         {
-                this.vector.x = (int)data.side == 0 ? data.speed : -data.speed;
+                this.vector.x = data.side == MotionData.Side.LEFT ? data.speed : -data.speed;
 
                 //弾を撃てるときは撃つ
                 if (status == Status.Normal && BulletType.BulletTypeData[data.bullet].bulletnum != 0 && totalMove >= data.firepos)
