@@ -24,7 +24,7 @@ namespace Loopy
 
         private const int AppearanceInterval = 180;
         private const int LevelInterval = 60;
-        private const int MaxLevel = 666;
+        public const int MaxLevel = 666;
         private const int GameStartFrames = 120;
         private const int TimeLimit = 720 * 60;
         private const int ShotInterval = 8;

@@ -64,8 +64,8 @@ namespace Loopy.Model
                         this.substatus++;
                         int lv = Game.Instance.level;
 
-                        // 666 must be tested before 600 or the 600 branch would catch it.
-                        if (lv == 666)
+                        // The last level must be tested before 600 or the 600 branch would catch it.
+                        if (lv == Game.MaxLevel)
                         {
                             if (this.substatus > 300)
                             {
@@ -124,7 +124,7 @@ namespace Loopy.Model
                         else if (lv >= 200)
                         {
                             //2週目へ
-                            if (this.substatus > 300 && this.substatus > 300)
+                            if (this.substatus > 300)
                             {
                                 this.bullettype.kind = 4;
                                 this.status = Status.Gyuiin;
